@@ -4,9 +4,6 @@ namespace LucidWPF
 {
     public partial class MainWindow : Window
     {
-        /// <summary>
-        /// The window declares no content of its own.
-        /// </summary>
         public MainWindow()
         {
             InitializeComponent();
