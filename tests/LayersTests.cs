@@ -71,6 +71,11 @@ namespace LucidWPF.Tests
                 Assert.Same(rows[i], viewModel.Layers[i]);
                 Assert.Equal(LayerDataGenerator.MaxQuantity - first[i], viewModel.Layers[i].Quantity);
             }
+
+            viewModel.Dispose();
+            changed.Clear();
+            RunUntil(() => false, 3 * LayerDataGenerator.UpdateInterval);
+            Assert.Empty(changed);
         }
     }
 }

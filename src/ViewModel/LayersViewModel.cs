@@ -20,6 +20,12 @@ namespace LucidWPF.ViewModel
             m_layerDataGenerator.Start();
         }
 
+        protected override void OnDispose()
+        {
+            m_layerDataGenerator.Stop();
+            m_layerDataGenerator.DataUpdated -= OnDataUpdated;
+        }
+
         public ObservableCollection<LayerViewModel> Layers
         {
             get { return m_Layers; }
