@@ -10,7 +10,7 @@ namespace LucidWPF.ViewModel
 {
     public class LayersViewModel : AbstractViewModel
     {
-        private readonly LucidWPF.Common.LayerDataGenerator m_layerDataGenerator = new LayerDataGenerator();
+        private readonly LayerDataGenerator m_layerDataGenerator = new LayerDataGenerator();
 
         private ObservableCollection<LayerViewModel> m_Layers = new ObservableCollection<LayerViewModel>();
 
@@ -63,8 +63,7 @@ namespace LucidWPF.ViewModel
                 Layers.Clear();
                 foreach(var layerModel in layerModels)
                 {
-                    var barViewModel = new LayerViewModel(layerModel);
-                    Layers.Add(barViewModel);
+                    Layers.Add(new LayerViewModel(layerModel));
                 }
             }
         }
